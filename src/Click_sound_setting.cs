@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// Toggles the button sound. It starts as ON on every enable, whatever the Menu flag holds.
+/// Toggles the button sound. On every enable it shows the state Menu holds.
 /// </summary>
 public class Click_sound_setting : MonoBehaviour {
 
@@ -15,9 +15,9 @@ public class Click_sound_setting : MonoBehaviour {
 
     private void OnEnable()
     {
-        OnOff = true;
-        This_.GetComponent<Image>().sprite = White;
-        OnOff_txt.text = "ON";
+        OnOff = Menu.s.Sound_OnOff;
+        This_.GetComponent<Image>().sprite = OnOff ? White : Black;
+        OnOff_txt.text = OnOff ? "ON" : "OFF";
     }
     // Use this for initialization
     void Start () {

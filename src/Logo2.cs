@@ -22,8 +22,8 @@ public class Logo2 : MonoBehaviour {
 
 
         a += sum;
-        // With a step of 6, the value peaks at 258, which wraps to 2 when cast to byte for one
-        // frame.
+        // With a step of 6, the value peaks at 258; it is capped at 255 so the byte cast does not
+        // wrap.
         if ( a > 254)
         {
             sum = -6;
@@ -33,7 +33,7 @@ public class Logo2 : MonoBehaviour {
             sum = 6;
         }
 
-        GetComponent<SpriteRenderer>().material.color = new Color32((byte)255, (byte)255, (byte)255, (byte)a);
+        GetComponent<SpriteRenderer>().material.color = new Color32((byte)255, (byte)255, (byte)255, (byte)Mathf.Min(a, 255));
 
     }
 }

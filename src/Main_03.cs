@@ -100,9 +100,8 @@ public class Main_03 : MonoBehaviour {
     {
         if (IsShowAnswer)
         {
-            // Uses the fixed step rather than the frame time, so the countdown tracks the frame
-            // count, not wall time.
-            Elapsed_time -= Time.fixedDeltaTime;
+            // Counts by the frame time, so the countdown tracks seconds.
+            Elapsed_time -= Time.deltaTime;
             // Hundredths, e.g. 2.37 s becomes 237, shown as "2.3".
             temp = Mathf.FloorToInt(Elapsed_time * 100);
 
@@ -124,7 +123,7 @@ public class Main_03 : MonoBehaviour {
         
         if(IsPlaying)
         {
-            Elapsed_time += Time.fixedDeltaTime;
+            Elapsed_time += Time.deltaTime;
             temp = Mathf.FloorToInt(Elapsed_time * 100);
             // Three digits after the point: 237 shows as "2.37".
             Elapsed_Time_txt.text = (temp / 100) + "." + ((temp / 10) % 10) + "" + temp%10;

@@ -177,9 +177,9 @@ public class Main_04 : MonoBehaviour {
 
         if (IsPlaying)
         {
-            // The countdown runs on the fixed step per frame; once it passes zero it only hides
-            // the timer text and does not end the round.
-            Elapsed_time -= Time.fixedDeltaTime;
+            // The countdown runs on the frame time; once it passes zero it only hides the timer
+            // text and does not end the round.
+            Elapsed_time -= Time.deltaTime;
             temp = Mathf.FloorToInt(Elapsed_time * 100);
             if (Elapsed_time > 0)
             {

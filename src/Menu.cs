@@ -51,8 +51,8 @@ public class Menu : MonoBehaviour {
 
     }
     /// <summary>
-    /// Every enable resets both sound flags to on and selects Help (7), which matches the settings
-    /// buttons resetting to ON.
+    /// Every enable resets both sound flags to on and selects Help (7); the settings buttons show
+    /// these flags.
     /// </summary>
     private void OnEnable()
     {

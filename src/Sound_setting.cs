@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// Toggles the background music. It starts as ON on every enable.
+/// Toggles the background music. On every enable it shows the state Menu holds.
 /// </summary>
 public class Sound_setting : MonoBehaviour {
 
@@ -15,9 +15,9 @@ public class Sound_setting : MonoBehaviour {
 
     private void OnEnable()
     {
-        OnOff = true;
-        This_.GetComponent<Image>().sprite = White;
-        OnOff_txt.text = "ON";
+        OnOff = Menu.s.BGM_OnOff;
+        This_.GetComponent<Image>().sprite = OnOff ? White : Black;
+        OnOff_txt.text = OnOff ? "ON" : "OFF";
     }
     // Use this for initialization
     void Start () {
