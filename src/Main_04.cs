@@ -316,6 +316,9 @@ public class Main_04 : MonoBehaviour {
 
     void Stage_end(bool IsClear)
     {
+        // The round is over: Submit goes and a hide still pending is dropped.
+        Submit_button.gameObject.SetActive(false);
+        CancelInvoke("Blind_num");
         Stage_message.gameObject.SetActive(true);
         Elapsed_Time_txt.gameObject.SetActive(false);
         Clock_sound.Stop();

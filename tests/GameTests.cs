@@ -261,8 +261,11 @@ public class GameTests {
         Assert.Equal("Level : 1", Text("Stage message"));
         Enter_answer(Start_sum());
         Assert.Equal("Success!!", Text("Stage message"));
-        Do("wait 1");
+        Do("click Submit", "wait 1");
         Assert.Equal("Level : 2", Text("Stage message"));
+        // A round ended before its numbers hide leaves the next round its whole show time.
+        Do("click Start", "click Submit", "wait 1", "click Start", "wait 1.5");
+        Assert.NotEqual("?", Text("Num01"));
     }
 
     [Fact]

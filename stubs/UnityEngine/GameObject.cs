@@ -72,6 +72,11 @@ namespace UnityEngine {
             Engine.invokes.Add((this, methodName, Engine.time + time));
         }
 
+        public void CancelInvoke(string methodName)
+        {
+            Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+        }
+
         // Calls the script's own method of that name, private ones too, with arg where it takes one.
         internal void Send(string message, object arg = null)
         {
