@@ -1,4 +1,4 @@
-// Drives the game through the example's commands, one short test a job of ../shared/DESIGN.md.
+// Drives the game through the example's commands, one short test for each thing the game does.
 using System.IO;
 using System.Linq;
 using UnityEngine;
