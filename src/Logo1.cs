@@ -33,7 +33,7 @@ public class Logo1 : MonoBehaviour {
             sum = 3;
         }
 
-        GetComponent<SpriteRenderer>().material.color = new Color32((byte)255, (byte)255, (byte)255, (byte)a);
+        GetComponent<SpriteRenderer>().material.color = new Color32(255, 255, 255, (byte)a);
 
     }
 }

@@ -33,7 +33,7 @@ public class Logo2 : MonoBehaviour {
             sum = 6;
         }
 
-        GetComponent<SpriteRenderer>().material.color = new Color32((byte)255, (byte)255, (byte)255, (byte)Mathf.Min(a, 255));
+        GetComponent<SpriteRenderer>().material.color = new Color32(255, 255, 255, (byte)Mathf.Min(a, 255));
 
     }
 }

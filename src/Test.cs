@@ -27,11 +27,11 @@ public class Test : MonoBehaviour {
             r = Random.Range(200, 255);
             g = Random.Range(200, 255);
             b = Random.Range(200, 255);             
-            GetComponent<SpriteRenderer>().material.color = new Color32((byte)r, (byte)g, (byte)b, (byte)255);
+            GetComponent<SpriteRenderer>().material.color = new Color32((byte)r, (byte)g, (byte)b, 255);
         }
         else
         {
-            GetComponent<SpriteRenderer>().material.color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+            GetComponent<SpriteRenderer>().material.color = new Color32(255, 255, 255, 255);
         }
 	}
 
