@@ -37,7 +37,7 @@ public class Main_03 : MonoBehaviour {
     public bool IsShowAnswer;
     public bool IsPlaying;
 
-    int temp;
+    int hundredths;
     int Level;
     /// <summary>
     /// Tiles per level, indexed by Level 0 to 19; Stage_end caps Level at 19 so the index stays in
@@ -103,12 +103,12 @@ public class Main_03 : MonoBehaviour {
             // Counts by the frame time, so the countdown tracks seconds.
             Elapsed_time -= Time.deltaTime;
             // Hundredths, e.g. 2.37 s becomes 237, shown as "2.3".
-            temp = Mathf.FloorToInt(Elapsed_time * 100);
+            hundredths = Mathf.FloorToInt(Elapsed_time * 100);
 
 
             if (Elapsed_time>0)
             {
-                Show_Time.text = (temp / 100) + "." + ((temp / 10) % 10);
+                Show_Time.text = (hundredths / 100) + "." + ((hundredths / 10) % 10);
             }
 
             else
@@ -124,9 +124,9 @@ public class Main_03 : MonoBehaviour {
         if(IsPlaying)
         {
             Elapsed_time += Time.deltaTime;
-            temp = Mathf.FloorToInt(Elapsed_time * 100);
+            hundredths = Mathf.FloorToInt(Elapsed_time * 100);
             // Three digits after the point: 237 shows as "2.37".
-            Elapsed_Time_txt.text = (temp / 100) + "." + ((temp / 10) % 10) + "" + temp%10;
+            Elapsed_Time_txt.text = (hundredths / 100) + "." + ((hundredths / 10) % 10) + "" + hundredths%10;
         }
 
         if(Input.GetKey(KeyCode.Escape))

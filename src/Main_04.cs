@@ -25,7 +25,7 @@ public class Main_04 : MonoBehaviour {
     bool IsPlaying;
 
     float Elapsed_time;
-    int temp;
+    int hundredths;
     public Text Elapsed_Time_txt;
     public Button Start_button;
     public Button Submit_button;
@@ -180,10 +180,10 @@ public class Main_04 : MonoBehaviour {
             // The countdown runs on the frame time; once it passes zero it only hides the timer
             // text and does not end the round.
             Elapsed_time -= Time.deltaTime;
-            temp = Mathf.FloorToInt(Elapsed_time * 100);
+            hundredths = Mathf.FloorToInt(Elapsed_time * 100);
             if (Elapsed_time > 0)
             {
-                Elapsed_Time_txt.text = (temp / 100) + "." + ((temp / 10) % 10);
+                Elapsed_Time_txt.text = (hundredths / 100) + "." + ((hundredths / 10) % 10);
             }
 
             else
