@@ -84,13 +84,13 @@ public class Main_03 : MonoBehaviour {
             Sound_OnOff(true);
         }
     }
-    void Sound_OnOff(bool OnOff)
+    void Sound_OnOff(bool mute)
     {
-        start_sound.mute = OnOff;
-        button_click_sound.mute = OnOff;
-        Clock_sound.mute = OnOff;
-        panpare.mute = OnOff;
-        end_sound.mute = OnOff;
+        start_sound.mute = mute;
+        button_click_sound.mute = mute;
+        Clock_sound.mute = mute;
+        panpare.mute = mute;
+        end_sound.mute = mute;
     }
     void Start() {
         

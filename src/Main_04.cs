@@ -105,13 +105,13 @@ public class Main_04 : MonoBehaviour {
             Sound_OnOff(true);
         }
     }
-    void Sound_OnOff(bool OnOff)
+    void Sound_OnOff(bool mute)
     {
-        Clock_sound.mute = OnOff;
-        start_sound.mute = OnOff;
-        panpare_sound.mute = OnOff;
-        end_sound.mute = OnOff;
-        button_click_sound.mute = OnOff;
+        Clock_sound.mute = mute;
+        start_sound.mute = mute;
+        panpare_sound.mute = mute;
+        end_sound.mute = mute;
+        button_click_sound.mute = mute;
     }
     void Start () {
 
