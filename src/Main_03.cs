@@ -162,17 +162,17 @@ public class Main_03 : MonoBehaviour {
         else
         {
             int k = 0;
-            Vector2 n1 = new Vector2(Random.Range(-2.4f, 2.4f), Random.Range(-4.8f, 4.0f));
+            Vector2 spot = new Vector2(Random.Range(-2.4f, 2.4f), Random.Range(-4.8f, 4.0f));
             // On any clash a new spot is drawn and the check starts over from tile 0, so the loop
             // ends only once a spot clears every earlier tile.
             while(k<n)
             {
-                Vector2 n2 = new Vector2(Numbers[k].transform.position.x, Numbers[k].transform.position.y);
+                Vector2 gap = new Vector2(Numbers[k].transform.position.x, Numbers[k].transform.position.y);
 
-                n2 = n2 - n1;
-                if (n2.magnitude < 1)
+                gap = gap - spot;
+                if (gap.magnitude < 1)
                 {
-                    n1 = new Vector2(Random.Range(-2.4f, 2.4f), Random.Range(-4.8f, 4.0f));
+                    spot = new Vector2(Random.Range(-2.4f, 2.4f), Random.Range(-4.8f, 4.0f));
                     k = 0;
                 }
                 else
@@ -181,8 +181,8 @@ public class Main_03 : MonoBehaviour {
                 }
             }
 
-            xPos = n1.x;
-            yPos = n1.y;
+            xPos = spot.x;
+            yPos = spot.y;
         }
     }
 
