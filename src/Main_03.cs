@@ -18,7 +18,7 @@ public class Main_03 : MonoBehaviour {
 
 
     /// <summary>
-    /// Last enabled instance, set in Awake; numbers reaches the running round through this.
+    /// Set in Awake; numbers reaches the running round through this.
     /// </summary>
     public static Main_03 s;
     public Text Elapsed_Time_txt;
@@ -125,7 +125,7 @@ public class Main_03 : MonoBehaviour {
         {
             Elapsed_time += Time.deltaTime;
             hundredths = Mathf.FloorToInt(Elapsed_time * 100);
-            // Three digits after the point: 237 shows as "2.37".
+            // Two digits after the point: 237 shows as "2.37".
             Elapsed_Time_txt.text = (hundredths / 100) + "." + ((hundredths / 10) % 10) + "" + hundredths%10;
         }
 
